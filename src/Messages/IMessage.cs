@@ -1,0 +1,7 @@
+namespace Cloud.UserPassportCommon.Messages
+{
+    public interface IMessage
+    {
+        string getFormatedMessage(string[] messages);
+    }
+}
