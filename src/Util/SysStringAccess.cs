@@ -321,7 +321,7 @@ namespace Cloud.UserPassportCommon.Util
             {
                 if (srcStr.Length > intIndex + str.Length)
                     returnValue = srcStr.Remove(intIndex, str.Length + 1);
-                else
+                else if (intIndex > 0)
                     returnValue = srcStr.Remove(intIndex - 1, str.Length + 1);
             }
             return returnValue;
