@@ -3,8 +3,8 @@ using System.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using System.Text.RegularExpressions;
 
+using Cloud.UserPassportCommon.Util;
 using PasswordPolicy.Algorithm;
 
 namespace PasswordPolicy
@@ -87,7 +87,7 @@ namespace PasswordPolicy
         /// <returns></returns>
         public int CheckPasswordStrongPolicy(string password)
         {
-            if (Regex.IsMatch(password, "^.{6,20}$") && Regex.IsMatch(password, "[a-zA-Z]") && Regex.IsMatch(password, "[0-9]"))
+            if (SysStringAccess.IsFormatValidate(password, "^.{6,20}$") && SysStringAccess.IsFormatValidate(password, "[a-zA-Z]") && SysStringAccess.IsFormatValidate(password, "[0-9]"))
             {
                 return 1;
             }
