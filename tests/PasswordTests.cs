@@ -60,6 +60,8 @@ namespace Cloud.UserPassportCommon.Tests
             Assert.Equal("abc12345", SysStringAccess.GetDecryptKeyPassword("Alice", one, "1"));
             Assert.Equal("abc12345", SysStringAccess.GetDecryptKeyPassword("Alice", two, "2"));
             Assert.Throws<ConfigurationErrorsException>(() => PasswordUtility.GetInstance("missing.txt", "1").EncryptPasswordByDES("alice", "abc12345"));
+            Assert.Throws<ConfigurationErrorsException>(() => SysStringAccess.GetEncryptKeyPassword("Alice", "abc12345", "9"));
+            Assert.Throws<ConfigurationErrorsException>(() => SysStringAccess.GetEncryptKeyPassword("Alice", "abc12345", "3"));
         }
     }
 }

@@ -14,13 +14,15 @@ namespace Cloud.UserPassportCommon.Tests
             extended.SetExtendedAttribute("Color", "Red");
             Assert.Equal("Red", extended.GetExtendedAttribute("Color"));
             Assert.Equal("", extended.GetExtendedAttribute("NoSuchName"));
+            Assert.Equal("", new SerializeExtended().GetExtendedAttribute("Color"));
         }
 
         [Fact]
         public void SerializedAttributesAndObjectsComeBackWhole()
         {
-            new SerializeExtended().SetExtendedAttribute("Serialized", "Yes");
-            NameValueCollection attributes = (NameValueCollection)SerializeExtended.DeserializeExtendedAttributes(SerializeExtended.SerializeExtendedAttributes());
+            SerializeExtended extended = new SerializeExtended();
+            extended.SetExtendedAttribute("Serialized", "Yes");
+            NameValueCollection attributes = (NameValueCollection)SerializeExtended.DeserializeExtendedAttributes(extended.SerializeExtendedAttributes());
             Assert.Equal("Yes", attributes["Serialized"]);
 
             string[] list = new string[] { "a", "中文" };

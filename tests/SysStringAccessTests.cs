@@ -22,6 +22,8 @@ namespace Cloud.UserPassportCommon.Tests
             Assert.Equal("http://ehr.weltavel.com/x", SysStringAccess.FindSystemReturnUrl("http://passport.weltavel.com/Login.aspx?ReturnUrl=http://ehr.weltavel.com/x"));
             Assert.Equal("", SysStringAccess.FindSystemReturnUrl("http://passport.weltavel.com/Login.aspx"));
             Assert.Equal("ehr", SysStringAccess.FindReturnUrlSystemType("http://ehr.weltavel.com/x"));
+            Assert.Equal("ehr", SysStringAccess.FindReturnUrlSystemType("https://ehr.weltavel.com/x"));
+            Assert.Equal("ehr", SysStringAccess.FindReturnUrlSystemType("ehr.weltavel.com/x"));
             Assert.Equal("ehr", SysStringAccess.GetSubSystemType("http://ehr.weltavel.com/x", "my.weltavel.com"));
             Assert.Equal("my", SysStringAccess.GetSubSystemType("", "my.weltavel.com"));
             Assert.Equal("", SysStringAccess.GetSubSystemType(null, "passport.weltavel.com"));
@@ -43,6 +45,7 @@ namespace Cloud.UserPassportCommon.Tests
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice@ehr.weltavel.com", "ehr"));
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice@admin.weltavel.com", "admin"));
             Assert.False(SysStringAccess.IsCheckUserNameStr("al@my.weltavel.com", "my"));
+            Assert.True(SysStringAccess.IsCheckUserNameStr("alice", "my"));
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice@school.example", "domainuser"));
             Assert.False(SysStringAccess.IsCheckUserNameStr("alice", "domainuser"));
             Assert.True(SysStringAccess.IsNameStr("张三丰四"));
@@ -71,14 +74,18 @@ namespace Cloud.UserPassportCommon.Tests
         public void SiteSettingsAreRead()
         {
             Assert.Equal(".test.com", SysStringAccess.GetDomainName());
-            HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://my.weltavel.com/Default.aspx", ""), new HttpResponse(new StringWriter()));
-            try
+            string[,] hostDomains = { { "my.weltavel.com", ".weltavel.com" }, { "weltavel.com", ".weltavel.com" }, { "weltavel.com.cn", ".weltavel.com.cn" }, { "localhost", ".localhost" } };
+            for (int i = 0; i < hostDomains.GetLength(0); i++)
             {
-                Assert.Equal(".weltavel.com", SysStringAccess.GetDomainName());
-            }
-            finally
-            {
-                HttpContext.Current = null;
+                HttpContext.Current = new HttpContext(new HttpRequest("Default.aspx", "http://" + hostDomains[i, 0] + "/Default.aspx", ""), new HttpResponse(new StringWriter()));
+                try
+                {
+                    Assert.Equal(hostDomains[i, 1], SysStringAccess.GetDomainName());
+                }
+                finally
+                {
+                    HttpContext.Current = null;
+                }
             }
             Assert.Equal(3, SysStringAccess.GetGroupMaxLev());
             Assert.Equal("MyUser", SysStringAccess.GetSubSytemUserCookieName("My"));
@@ -95,6 +102,8 @@ namespace Cloud.UserPassportCommon.Tests
             Assert.Equal("a,c", SysStringAccess.RemoveStr("a,b,c", "b"));
             Assert.Equal("a,b", SysStringAccess.RemoveStr("a,b,c", "c"));
             Assert.Equal("", SysStringAccess.RemoveStr("a", "a"));
+            Assert.Equal("a,b", SysStringAccess.RemoveStr("a,b", "c"));
+            Assert.Equal("12,3", SysStringAccess.RemoveStr("12,3", "2"));
             Assert.Equal("a,b", SysStringAccess.AppendStr("a", "b"));
             Assert.Equal("a,b", SysStringAccess.AppendStr("a,b", "b"));
             Assert.Equal("b", SysStringAccess.AppendStr("", "b"));

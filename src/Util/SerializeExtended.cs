@@ -8,7 +8,7 @@ namespace Cloud.UserPassportCommon.Util
 	[Serializable]
 	public class SerializeExtended
 	{
-		public static NameValueCollection extendedAttributes = new NameValueCollection();
+		public NameValueCollection extendedAttributes = new NameValueCollection();
 
 		public string GetExtendedAttribute(string name)
 		{
@@ -46,7 +46,7 @@ namespace Cloud.UserPassportCommon.Util
 			return mass;
 		} 
 
-		public static byte[] SerializeExtendedAttributes()
+		public byte[] SerializeExtendedAttributes()
 		{
 			BinaryFormatter biFormatter = new BinaryFormatter();
 

@@ -58,13 +58,16 @@ namespace Cloud.UserPassportCommon.Util
         {
             //返回的类型
             string subsystemType = SysConstWord.PassportSystem;
+            //协议(http://、https://)之后的开始位置
+            int urlStartIndex = returnUrl.IndexOf("://", 0);
+            urlStartIndex = urlStartIndex < 0 ? 0 : urlStartIndex + 3;
             //系统地址的开始位置
-            int urlSplitIndex = returnUrl.IndexOf(".", 0);
+            int urlSplitIndex = returnUrl.IndexOf(".", urlStartIndex);
             //判断是否有效
             if (urlSplitIndex > 0)
             {
                 //获取子系统前缀
-                subsystemType = returnUrl.Substring(7, urlSplitIndex - 7);
+                subsystemType = returnUrl.Substring(urlStartIndex, urlSplitIndex - urlStartIndex);
             }
             return subsystemType;
 
@@ -135,7 +138,7 @@ namespace Cloud.UserPassportCommon.Util
             {
                 return false;
             }
-            validationExpression = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+            validationExpression = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
             System.Text.RegularExpressions.Regex regex = new Regex(validationExpression);
             System.Text.RegularExpressions.Match m = regex.Match(strEmail);
             if (m.Success)
@@ -315,8 +318,8 @@ namespace Cloud.UserPassportCommon.Util
         /// <returns></returns>
         public static string RemoveStr(string srcStr, string str)
         {
-            int intIndex = srcStr.IndexOf(str);
-            string returnValue = "";
+            int intIndex = ("," + srcStr + ",").IndexOf("," + str + ",");
+            string returnValue = intIndex < 0 ? srcStr : "";
             if (intIndex >= 0)
             {
                 if (srcStr.Length > intIndex + str.Length)
@@ -484,11 +487,11 @@ namespace Cloud.UserPassportCommon.Util
             }
             
             validationExpression = "^.{4,70}$";
-            if (!IsFormatValidate(strName, validationExpression))
+            if (!IsFormatValidate(strName, validationExpression) || !allowedNameContaindAt)
             {
                 return UserNameCheckEnum.NonStandardUser;
             }
-            validationExpression = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+            validationExpression = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
             if (IsFormatValidate(strName, validationExpression))
             {
                 if (strName.ToLower().EndsWith(UserSystemConfiguration.Instance().DefaultEmailDomain))
@@ -548,7 +551,9 @@ namespace Cloud.UserPassportCommon.Util
                 {
                     domOffSet = "@admin.weltavel.com".Length;
                 }
-                userNameStr = strName.Substring(0, strName.Length - domOffSet);
+                //不带本系统域名时检查整个名字
+                if (addrIndex != strName.Length - domOffSet)
+                    userNameStr = strName;
                 validationExpression = "^.{4,70}$";
                 if (!IsFormatValidate(userNameStr, validationExpression))
                 {
@@ -569,7 +574,7 @@ namespace Cloud.UserPassportCommon.Util
                 {
                     return false;
                 }
-                validationExpression = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+                validationExpression = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$";
                 if (IsFormatValidate(strName, validationExpression))
                 {
                     return true;
@@ -589,7 +594,7 @@ namespace Cloud.UserPassportCommon.Util
             {
                 return false;
             }
-            validationExpression = @"^[a-zA-Z][a-zA-Z0-9_]";
+            validationExpression = @"^[a-zA-Z][a-zA-Z0-9_]*$";
             System.Text.RegularExpressions.Regex regex = new Regex(validationExpression);
             System.Text.RegularExpressions.Match m = regex.Match(strName);
             if (m.Success)
@@ -801,7 +806,7 @@ namespace Cloud.UserPassportCommon.Util
                     }
                     s = sr.ReadLine();
                 }
-                if (sPara.Length <= 0)
+                if (s == null || sPara.Length < 5)
                     return new string[0];
                 string[] result = new string[2];
                 result[0] = sPara[2];
@@ -825,7 +830,7 @@ namespace Cloud.UserPassportCommon.Util
             string regExpStr = @"[^\.]*\.(?<domain>[^/]*)";
             string regHttpsExpStr = @"[^\.]*\.(?<domain>[^/]*)";
             Regex regex;
-            if (url.Substring(0, 5).ToLower() == "https")
+            if (url.ToLower().StartsWith("https"))
             {
                 regex = new Regex(regHttpsExpStr, RegexOptions.IgnoreCase);
             }
@@ -834,10 +839,12 @@ namespace Cloud.UserPassportCommon.Util
                 regex = new Regex(regExpStr, RegexOptions.IgnoreCase);
             }
             Match mth = regex.Match(url);
-            url = mth.Groups["domain"].Value;
+            //去掉第一段后不足三段时(如localhost、weltavel.com、weltavel.com.cn)用整个主机名
+            if (mth.Groups["domain"].Value.Split('.').Length > 2)
+                url = mth.Groups["domain"].Value;
             char[] split_str = new char[]{'.'};
             string[] url_parts = url.ToLower().Split(split_str);
-            string domainname = url_parts[url_parts.Length - 2] + "." + url_parts[url_parts.Length - 1];
+            string domainname = url_parts.Length < 2 ? url_parts[0] : url_parts[url_parts.Length - 2] + "." + url_parts[url_parts.Length - 1];
             if (domainname == "com.cn" || domainname == "net.cn" || domainname== "org.cn")
                 domainname = url_parts[url_parts.Length - 3] + "." + url_parts[url_parts.Length - 2] + "." + url_parts[url_parts.Length - 1];
                 

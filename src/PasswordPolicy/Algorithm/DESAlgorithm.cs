@@ -32,7 +32,7 @@ namespace PasswordPolicy.Algorithm
             string[] keyIv = SysStringAccess.GetPasswordKeyFileKeyIv(keyFileName, keyVersion);
             if (keyIv.Length < 2)
             {
-                throw new ConfigurationErrorsException("PasswordDesKeyFile 没有配置或密钥文件不存在: " + keyFileName);
+                throw new ConfigurationErrorsException("PasswordDesKeyFile 没有配置、密钥文件不存在或没有版本" + keyVersion + "的密钥: " + keyFileName);
             }
             _Key = Encoding.ASCII.GetBytes(keyIv[0]);
             _IV = Encoding.ASCII.GetBytes(keyIv[1]);
