@@ -5,7 +5,7 @@ namespace Cloud.UserPassportCommon.Messages{
 	public abstract class MessageUtil :IMessage{
 		public MessageUtil(){
 		}
-		protected abstract string formatMessage(string s,string s1);
+		protected abstract string formatMessage(string message,string id);
 
 		public static string getMessage(string[] msg){
 			IMessage im = PassPortMessage.GetInstance();

@@ -1,4 +1,3 @@
-using System.Resources;
 using System.Web.UI.WebControls;
 
 namespace Cloud.UserPassportCommon.Messages
