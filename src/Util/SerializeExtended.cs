@@ -37,13 +37,13 @@ namespace Cloud.UserPassportCommon.Util
 			 
 			memStream.Position = 0;
 
-			byte[] mass = new byte[memStream.Length];
+			byte[] bytes = new byte[memStream.Length];
 
-			memStream.Read(mass, 0,mass.Length); 
+			memStream.Read(bytes, 0,bytes.Length); 
 
 			memStream.Close();
 
-			return mass;
+			return bytes;
 		} 
 
 		public byte[] SerializeExtendedAttributes()
@@ -56,13 +56,13 @@ namespace Cloud.UserPassportCommon.Util
 			 
 			memStream.Position = 0;
 
-			byte[] mass = new byte[memStream.Length];
+			byte[] bytes = new byte[memStream.Length];
 
-			memStream.Read(mass, 0,mass.Length); 
+			memStream.Read(bytes, 0,bytes.Length); 
 
 			memStream.Close();
 
-			return mass;
+			return bytes;
 		}      
 
 		/// <summary>
@@ -72,10 +72,10 @@ namespace Cloud.UserPassportCommon.Util
 		/// <returns></returns>
 		public static object DeserializeExtendedAttributes(byte[] serializedExtendedAttributes)
 		{
-			object oo = null;
+			object result = null;
 			if(serializedExtendedAttributes.Length == 0)
 			{
-				return oo;
+				return result;
 			}
 			try
 			{
@@ -85,7 +85,7 @@ namespace Cloud.UserPassportCommon.Util
 				memStream.Write(serializedExtendedAttributes,0,serializedExtendedAttributes.Length);  
 				memStream.Position = 0;
 
-				oo = biFormatter.Deserialize(memStream); 
+				result = biFormatter.Deserialize(memStream); 
 
 				memStream.Close();   
 			}
@@ -94,7 +94,7 @@ namespace Cloud.UserPassportCommon.Util
 				throw new Exception("反序列化失败!.");
 			}
 
-			return oo;
+			return result;
 		}
 
 		/// <summary>

@@ -99,8 +99,8 @@ namespace Cloud.UserPassportCommon.Util
 			{
 				XmlElement secGroup=(XmlElement)obj;
 				//下面是属性的配置
-				string nameOne="CheckUserProperty";
-				XmlNode node=secGroup.SelectSingleNode(nameOne);
+				string nodeName="CheckUserProperty";
+				XmlNode node=secGroup.SelectSingleNode(nodeName);
 				if(node==null)
 				{
 					_EnableCheckUserProperty=true;
@@ -117,8 +117,8 @@ namespace Cloud.UserPassportCommon.Util
 					}
 				}
 
-				nameOne="DefaultEmailDomain";
-				node=secGroup.SelectSingleNode(nameOne);
+				nodeName="DefaultEmailDomain";
+				node=secGroup.SelectSingleNode(nodeName);
 				if(node==null)
 				{
 					_DefaultEmailDomain="school.example";
