@@ -223,8 +223,8 @@ namespace Cloud.UserPassportCommon.Util
             }
             else
             {
-                string mySection = ConfigurationManager.AppSettings["DomainName"].ToString();
-                if (mySection.ToLower() == "auto")
+                string domainNameSetting = ConfigurationManager.AppSettings["DomainName"];
+                if (domainNameSetting.ToLower() == "auto")
                 {
                     if(System.Web.HttpContext.Current==null)
                     {
@@ -237,7 +237,7 @@ namespace Cloud.UserPassportCommon.Util
                 }
                 else
                 {
-                    domainName = mySection;
+                    domainName = domainNameSetting;
                 }
             }
             return domainName;
@@ -251,7 +251,7 @@ namespace Cloud.UserPassportCommon.Util
             }
             else
             {
-                maxLev = ConfigurationManager.AppSettings["PassportGroupMaxLev"].ToString() == string.Empty ? 0 : int.Parse(ConfigurationManager.AppSettings["PassportGroupMaxLev"].ToString());
+                maxLev = ConfigurationManager.AppSettings["PassportGroupMaxLev"] == string.Empty ? 0 : int.Parse(ConfigurationManager.AppSettings["PassportGroupMaxLev"]);
             }
             return maxLev;
         }
@@ -268,7 +268,7 @@ namespace Cloud.UserPassportCommon.Util
             }
             else
             {
-                userCookieName = ConfigurationManager.AppSettings[subSystemName + "UserCookie"].ToString();
+                userCookieName = ConfigurationManager.AppSettings[subSystemName + "UserCookie"];
             }
             return userCookieName;
         }
@@ -285,7 +285,7 @@ namespace Cloud.UserPassportCommon.Util
             }
             else
             {
-                cookieAUTH = ConfigurationManager.AppSettings[subSystemName + "_AUTH"].ToString();
+                cookieAUTH = ConfigurationManager.AppSettings[subSystemName + "_AUTH"];
             }
             return cookieAUTH;
         }
@@ -481,7 +481,6 @@ namespace Cloud.UserPassportCommon.Util
                 }
             }
 
-            bool allowedNameContaindDot = true;
             if (string.IsNullOrEmpty(fromSystem) == false && fromSystem.Equals(SysConstWord.DomainUser))
             {
             }
