@@ -180,8 +180,7 @@ namespace Cloud.UserPassportCommon.Util
         public static string GetDecryptTextByUrlDecode(string strValue)
         {
             string strDecode = HttpUtility.UrlDecode(strValue, SysConstWord.Enc2312);  
-            string returnstr = PasswordUtility.GetInstance("", "").UnEncryptPasswordByDES(strDecode, "");
-            return returnstr;
+            return PasswordUtility.GetInstance("", "").UnEncryptPasswordByDES(strDecode, "");
         }
 
         /// <summary>
@@ -194,8 +193,7 @@ namespace Cloud.UserPassportCommon.Util
             IAlgorithm alg = AlgorithmManager.GetAlgorithm(AlgorithmType.ALG_CBC);
             string strEncrypted = alg.EncryptTextToMemory(strValue);
 
-            string returnstr = HttpUtility.UrlEncode(strEncrypted, SysConstWord.Enc2312);
-            return returnstr;
+            return HttpUtility.UrlEncode(strEncrypted, SysConstWord.Enc2312);
         }
         /// <summary>
         /// 取得字符串经过解密和解码的结果2
@@ -207,8 +205,7 @@ namespace Cloud.UserPassportCommon.Util
             IAlgorithm alg = AlgorithmManager.GetAlgorithm(AlgorithmType.ALG_CBC);
 
             string strDecode = HttpUtility.UrlDecode(strValue, SysConstWord.Enc2312);
-            string strDecrypted = alg.DecryptTextFromMemory(strDecode);
-            return strDecrypted;
+            return alg.DecryptTextFromMemory(strDecode);
         }
         /// <summary>
         /// 取得当前域名
@@ -375,8 +372,7 @@ namespace Cloud.UserPassportCommon.Util
                     str.Append(txt);
                     str.Append(separatorStr);
                 }
-                string result = str.ToString().TrimEnd(separatorStr.ToCharArray());
-                return result;
+                return str.ToString().TrimEnd(separatorStr.ToCharArray());
             }
         }
         /// <summary>
@@ -424,8 +420,7 @@ namespace Cloud.UserPassportCommon.Util
                     str.Append(srcStrs[i].ToString());
                     str.Append(separatorStr);
                 }
-                string result = str.ToString().TrimEnd(separatorStr.ToCharArray());
-                return result;
+                return str.ToString().TrimEnd(separatorStr.ToCharArray());
             }
         }
         /// <summary>
@@ -645,14 +640,12 @@ namespace Cloud.UserPassportCommon.Util
 
         public static int CheckPasswordStrongPolicy(string passportName, string strPassword, string fromsystem)
         {
-            int result = PasswordUtility.GetInstance().CheckPasswordStrongPolicy(passportName, strPassword, fromsystem);
-            return result;
+            return PasswordUtility.GetInstance().CheckPasswordStrongPolicy(passportName, strPassword, fromsystem);
         }
 
         public static int CheckPasswordStrongPolicy(string passportName, string strPassword, string email, string fromsystem)
         {
-            int result = PasswordUtility.GetInstance().CheckPasswordStrongPolicy(passportName, strPassword, email, fromsystem);
-            return result;
+            return PasswordUtility.GetInstance().CheckPasswordStrongPolicy(passportName, strPassword, email, fromsystem);
         }
         public static PasswordPolicyEntity GetPasswordPolicyEntity(string fromsystem)
         {
@@ -662,8 +655,7 @@ namespace Cloud.UserPassportCommon.Util
                 fromsystem = GetFromSystemByPassportName(fromsystem);
             }
 
-            PasswordPolicyEntity result = PasswordUtility.GetInstance().GetPasswordPolicyEntityByFromsystem(fromsystem);
-            return result;
+            return PasswordUtility.GetInstance().GetPasswordPolicyEntityByFromsystem(fromsystem);
         }
 
         /// <summary>
@@ -683,19 +675,16 @@ namespace Cloud.UserPassportCommon.Util
 
         public static string GetEncryptPassword(string userName, string strValue)
         {
-            string retEncryptPassword = PasswordUtility.GetInstance("", "").HashPassword(userName,strValue);
-            return retEncryptPassword;
+            return PasswordUtility.GetInstance("", "").HashPassword(userName,strValue);
         }
 
         public static string GetDecryptKeyPassword(string userName, string strValue, string keyVersion)
         {
-            string retDecryptPassword = PasswordUtility.GetInstance("", "").UnEncryptPasswordByDES(strValue, userName, keyVersion);
-            return retDecryptPassword;
+            return PasswordUtility.GetInstance("", "").UnEncryptPasswordByDES(strValue, userName, keyVersion);
         }
         public static string GetEncryptKeyPassword(string userName, string strValue, string keyVersion)
         {
-            string retEncryptPassword = PasswordUtility.GetInstance("", "").EncryptPasswordByDES(userName, strValue, keyVersion);
-            return retEncryptPassword;
+            return PasswordUtility.GetInstance("", "").EncryptPasswordByDES(userName, strValue, keyVersion);
         }
 
         public static string GetDESKeyVersion(string fromsystem)
@@ -706,8 +695,7 @@ namespace Cloud.UserPassportCommon.Util
                 fromsystem = GetFromSystemByPassportName(fromsystem);
             }
 
-            PasswordPolicyEntity result = PasswordUtility.GetInstance().GetPasswordPolicyEntityByFromsystem(fromsystem);
-            return result.PasswordDesKeyVerSion.ToString();
+            return PasswordUtility.GetInstance().GetPasswordPolicyEntityByFromsystem(fromsystem).PasswordDesKeyVerSion.ToString();
         }
 
         ///<summary>
