@@ -97,10 +97,10 @@ namespace Cloud.UserPassportCommon.Util
 			}
 			else
 			{
-				XmlElement secGroup=(XmlElement)obj;
+				XmlElement section=(XmlElement)obj;
 				//下面是属性的配置
 				string nodeName="CheckUserProperty";
-				XmlNode node=secGroup.SelectSingleNode(nodeName);
+				XmlNode node=section.SelectSingleNode(nodeName);
 				if(node==null)
 				{
 					_EnableCheckUserProperty=true;
@@ -118,7 +118,7 @@ namespace Cloud.UserPassportCommon.Util
 				}
 
 				nodeName="DefaultEmailDomain";
-				node=secGroup.SelectSingleNode(nodeName);
+				node=section.SelectSingleNode(nodeName);
 				if(node==null)
 				{
 					_DefaultEmailDomain="school.example";
