@@ -46,6 +46,7 @@ namespace Cloud.UserPassportCommon.Tests
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice@admin.weltavel.com", "admin"));
             Assert.False(SysStringAccess.IsCheckUserNameStr("al@my.weltavel.com", "my"));
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice", "my"));
+            Assert.True(SysStringAccess.IsCheckUserNameStr("alicewonderland", "my"));
             Assert.True(SysStringAccess.IsCheckUserNameStr("alice@school.example", "domainuser"));
             Assert.False(SysStringAccess.IsCheckUserNameStr("alice", "domainuser"));
             Assert.True(SysStringAccess.IsNameStr("张三丰四"));

@@ -546,7 +546,7 @@ namespace Cloud.UserPassportCommon.Util
                     domOffSet = "@admin.weltavel.com".Length;
                 }
                 //不带本系统域名时检查整个名字
-                if (addrIndex != strName.Length - domOffSet)
+                if (addrIndex < 0 || addrIndex != strName.Length - domOffSet)
                     userNameStr = strName;
                 validationExpression = "^.{4,70}$";
                 if (!IsFormatValidate(userNameStr, validationExpression))
